@@ -21,6 +21,7 @@ namespace Common.StaticData.Skill
         /// When set, the shot keeps its first target instead of choosing one again.
         /// </summary>
         public bool IsFixedTarget;
+        [XmlIgnore, MessagePack.IgnoreMember]
         public IProjectileMove ActiveMoveObject;
         public PushInfo PushInfo = new PushInfo();
 

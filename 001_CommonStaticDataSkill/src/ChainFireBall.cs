@@ -23,6 +23,7 @@ namespace Common.StaticData.Skill
         public float TripleHitDamageRate;
         public float QuadraHitDamageRate;
         public float HitTime;
+        [XmlIgnore, MessagePack.IgnoreMember]
         public IProjectileMove ActiveMoveObject;
         public override Type GetTooltipType()
         {

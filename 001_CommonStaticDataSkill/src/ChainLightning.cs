@@ -15,6 +15,7 @@ namespace Common.StaticData.Skill
         public float HitInterval;
         public float MaxHitCount;
         public float Radius;
+        [XmlIgnore, MessagePack.IgnoreMember]
         public IProjectileMove ActiveMoveObject;
         public override Type GetTooltipType()
         {

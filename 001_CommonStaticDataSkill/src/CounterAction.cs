@@ -21,6 +21,7 @@ namespace Common.StaticData.Skill
         public float DamageReduceRate;
         public float CounterDamageRate;
         
+        [XmlIgnore, MessagePack.IgnoreMember]
         public IProjectileMove ActiveMoveObject;
         
         public override Type GetTooltipType()

@@ -13,6 +13,7 @@ namespace Common.StaticData.Skill
     public class GiveShield:SkillInfo
     {
         public int ShieldAliveTurn;
+        [XmlIgnore, MessagePack.IgnoreMember]
         public IProjectileMove ActiveMoveObject;
 
         public override Type GetTooltipType()

@@ -13,6 +13,7 @@ namespace Common.StaticData.Skill
     {
         public string BuffId;
         public VAHeader BuffEffectPath;
+        [XmlIgnore, MessagePack.IgnoreMember]
         public IProjectileMove ActiveMoveObject;
         public override Type GetTooltipType()
         {

@@ -14,6 +14,7 @@ namespace Common.StaticData.Skill
     {
         public string BuffId;
         public bool IsTeam;
+        [XmlIgnore, MessagePack.IgnoreMember]
         public IProjectileMove ActiveMoveObject;
         public override Type GetTooltipType()
         {

@@ -12,6 +12,7 @@ namespace Common.StaticData.Skill
     public class SummonerCounterTrap : SkillInfo
     {
         public int AliveTurn;
+        [XmlIgnore, MessagePack.IgnoreMember]
         public IProjectileMove ActiveMoveObject;
 
         public override Type GetTooltipType()

@@ -26,6 +26,7 @@ namespace Common.StaticData.Skill
 
         public VAHeader MarkingEffectPath;
         public VAHeader EffectPath;
+        [XmlIgnore, MessagePack.IgnoreMember]
         public IProjectileMove ActiveMoveObject;
         public override Type GetTooltipType()
         {

@@ -11,6 +11,7 @@ namespace Common.StaticData.Skill
     [XmlType("TrollPotion")]
     public class TrollPotion : SkillInfo
     {
+        [XmlIgnore, MessagePack.IgnoreMember]
         public IProjectileMove ActiveMoveObject;
         
         public override Type GetTooltipType()

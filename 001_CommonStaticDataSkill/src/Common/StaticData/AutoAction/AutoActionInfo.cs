@@ -1,0 +1,4 @@
+namespace Common.StaticData.AutoAction
+{
+    public class AutoActionInfo : IntegerKeyData { }
+}

@@ -1,0 +1,4 @@
+namespace Common.StaticData.ComboAction
+{
+    public class ComboActionInfo : IntegerKeyData { }
+}

@@ -1,0 +1,4 @@
+namespace Common.StaticData.MetaSystem
+{
+    public class VipInfo { }
+}

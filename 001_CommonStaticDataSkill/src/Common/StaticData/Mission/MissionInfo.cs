@@ -1,0 +1,4 @@
+namespace Common.StaticData.Mission
+{
+    public class MissionInfo : IntegerKeyData { }
+}

@@ -1,0 +1,5 @@
+namespace Common.StaticData.Shop
+{
+    public class ProductInfo : IntegerKeyData { }
+    public class EtcProductInfo : IntegerKeyData { }
+}

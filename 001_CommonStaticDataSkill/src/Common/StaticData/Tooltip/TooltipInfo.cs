@@ -1,0 +1,5 @@
+namespace Common.StaticData.Tooltip
+{
+    public class SkillTooltipInfo : IntegerKeyData { }
+    public class MonsterTooltipInfo : IntegerKeyData { }
+}
