@@ -51,7 +51,7 @@ namespace Tests
             Assert.Equal(Shipped, Manager.ResourcePath);
             Assert.True(Manager.CubeDisplayInfos.Exist(2));
             Assert.False(Manager.CubeDisplayInfos.Exist(99));
-            Assert.Equal("UI.Cube.Display.2", Manager.CubeDisplayInfos[2].Description.GetValue());
+            Assert.Equal("UI.Cube.Display.2", Manager.CubeDisplayInfos[2].Description.Key);
             Assert.Equal("UI.Cube.Normal", Manager.CubeUIInfos.Get(ConsumeGrade.Normal).Name.Key);
         }
 

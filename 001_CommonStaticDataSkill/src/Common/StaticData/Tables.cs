@@ -56,7 +56,11 @@ namespace Common.StaticData
     public class MatchRewardFixedInfo { }
     public class GameLogicInfo { }
     public class IntroInfo { }
-    public class StageInfo { }
+    public class StageInfo
+    {
+        public int TutorialStageId;
+    }
+
     public class OneLineTipInfo { }
 
     public class DamageInfo

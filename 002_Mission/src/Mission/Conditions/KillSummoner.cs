@@ -23,6 +23,9 @@ namespace Mission.Conditions
 
             stepController.EventHandler.AddHandler(this, Events.EventAttributeType.OnTurnEndAvailable,
                 OnTurnEndAvailable);
+            stepController.EventHandler.AddHandler(this, Events.EventAttributeType.OnDead, OnDead);
+            stepController.EventHandler.AddHandler(this, Events.EventAttributeType.OnTutorial2MonsterDeadEnd,
+                OnTutorial2MonsterDeadEnd);
         }
 
         private void OnDead(Events.EventParamType param)

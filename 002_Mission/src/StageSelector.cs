@@ -1,0 +1,9 @@
+using Common.StaticInfo;
+
+public static class StageSelector
+{
+    public static int GetStageIdInTutorial()
+    {
+        return StaticInfoManager.Instance.StageInfo.TutorialStageId;
+    }
+}
