@@ -17,10 +17,25 @@ namespace Example
             var go = new GameObject(name);
             go.SetActive(false);
             go.transform.SetParent(parent, false);
-            var component = go.AddComponent<T>();
-            Wire(component, fields);
+            var component = Add<T>(go, fields);
             go.SetActive(true);
             return component;
+        }
+
+        public static T Add<T>(GameObject go, params object[] fields) where T : Component
+        {
+            return Wire(go.AddComponent<T>(), fields);
+        }
+
+        /// <summary>
+        /// A prefab: built under an inactive root, then added to the assets at path.
+        /// </summary>
+        public static void Prefab(string path, Action<GameObject> build)
+        {
+            var root = new GameObject(path.Substring(path.IndexOf(':') + 1));
+            root.SetActive(false);
+            build(root);
+            Resources.Add(path, root);
         }
 
         public static T Wire<T>(T component, params object[] fields)
@@ -69,13 +84,25 @@ namespace Example
         }
 
         /// <summary>
-        /// Every text on screen, by the name of its object.
+        /// Taps the newest button on screen whose label reads label.
+        /// </summary>
+        public static bool Tap(string label)
+        {
+            return Tap(UnityEngine.Object.FindObjectsOfType<Button>()
+                .LastOrDefault(button => button.GetComponentInChildren<Text>()?.text == label));
+        }
+
+        /// <summary>
+        /// Every text on screen, by the name of its object, then the labels of the buttons.
         /// </summary>
         public static string Screen()
         {
-            return string.Join("\n", UnityEngine.Object.FindObjectsOfType<Text>()
-                .Where(text => !string.IsNullOrEmpty(text.text))
-                .Select(text => "  " + text.name + ": " + text.text));
+            var texts = UnityEngine.Object.FindObjectsOfType<Text>().Where(text => !string.IsNullOrEmpty(text.text)).ToList();
+            var lines = texts.Where(text => text.name != "Label").Select(text => "  " + text.name + ": " + text.text).ToList();
+            var buttons = texts.Where(text => text.name == "Label").Select(text => "[" + text.text + "]").ToList();
+            if (buttons.Count > 0)
+                lines.Add("  buttons: " + string.Join(" ", buttons));
+            return string.Join("\n", lines);
         }
     }
 }

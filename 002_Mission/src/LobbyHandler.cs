@@ -31,7 +31,7 @@ public class LobbyHandler : MonoBehaviour
         Send("login", new
         {
             DeviceId = PlayerPrefsManager.Instance.Get<string>(DeviceIdKey, string.Empty),
-            Country = RegionInfo.CurrentRegion.TwoLetterISORegionName
+            Country = Country()
         }, reply =>
         {
             var loginInfo = reply.ToObject<LoginInfo>();
@@ -42,6 +42,15 @@ public class LobbyHandler : MonoBehaviour
             OnCards(reply["Cards"]);
             EventSystem.Instance.Post(EventAttributeType.OnInitPlayerInfo, new OnInitPlayerInfoParam { LoginInfo = loginInfo });
         });
+    }
+
+    /// <summary>
+    /// The device's country, from its region setting; none where the setting names no region.
+    /// </summary>
+    private static string Country()
+    {
+        var name = CultureInfo.CurrentCulture.Name;
+        return name.Contains("-") ? name.Substring(name.LastIndexOf('-') + 1) : null;
     }
 
     public void CompleteMission(int missionId)

@@ -102,6 +102,14 @@ namespace UnityEngine
             return component;
         }
 
+        internal void MakeAsset()
+        {
+            All.Remove(this);
+            _activeSelf = true;
+            foreach (var child in transform.Children)
+                child.gameObject.MakeAsset();
+        }
+
         internal void SetParentless()
         {
             transform.SetParent(null, false);

@@ -10,8 +10,15 @@ namespace UnityEngine
     {
         private static readonly Dictionary<string, Object> Assets = new Dictionary<string, Object>();
 
+        /// <summary>
+        /// A game object added here is an asset, like a prefab: it is not in any scene, and its
+        /// components wake only in the copies that Instantiate makes.
+        /// </summary>
         public static void Add(string path, Object asset)
         {
+            var go = asset as GameObject;
+            if (go != null)
+                go.MakeAsset();
             Assets[path] = asset;
         }
 

@@ -14,6 +14,11 @@ namespace DynamicInfo
         public int SelectedMissionId;
         public ArenaMatchType MatchType;
 
+        private void Awake()
+        {
+            DontDestroyOnLoad(gameObject);
+        }
+
         public TeamType Team
         {
             get;

@@ -8,5 +8,10 @@ namespace Input
     public class UIRaycaster : SingletonMonoBehaviour<UIRaycaster>
     {
         public bool ForceBlock;
+
+        private void Awake()
+        {
+            DontDestroyOnLoad(gameObject);
+        }
     }
 }

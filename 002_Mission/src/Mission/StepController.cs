@@ -38,6 +38,11 @@ namespace Mission
             private set;
         }
 
+        public int StepCount
+        {
+            get { return _missionInfo.Steps.Count; }
+        }
+
         public bool TurnEndAvailable
         {
             get { return !_isTurnEndStopped; }

@@ -1,9 +1,12 @@
+using DynamicInfo;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace UI2.Lobby.Battle
 {
     /// <summary>
-    /// The lobby's battle tab.
+    /// The lobby's battle tab: until the three tutorial arenas are cleared, its start button
+    /// opens the next one.
     /// </summary>
     public class BattleView : MonoBehaviour
     {
@@ -11,6 +14,23 @@ namespace UI2.Lobby.Battle
         {
             PVP,
             Tutorial
+        }
+
+        [SerializeField] private Button _startButton;
+
+        private void Awake()
+        {
+            _startButton.onClick.AddListener(OnStart);
+        }
+
+        private void OnStart()
+        {
+            if (MyInfo.Instance.LastClearedTutorialArena >= 3)
+                return;
+
+            MyInfo.Instance.SelectedMissionId = MyInfo.Instance.LastClearedTutorialArena + 1;
+            GameManager.Instance.SetArenaContextMainScene(StageSelector.GetStageIdInTutorial());
+            GameManager.Instance.LoadGameContext(GameContextType.SingleArenaGame);
         }
     }
 }

@@ -42,8 +42,10 @@ namespace UI2.Lobby.Deck.View
                     _select.OnShow(_model);
                 OnButtonClick?.Invoke(_model);
             });
-            if (_elementId != 0)
-                DeckModel.Instance.OnChange += OnChangeDeck;
+            if (_elementId == 0)
+                return;
+            DeckModel.Instance.OnChange += OnChangeDeck;
+            OnChangeDeck();
         }
 
         private void OnDestroy()
@@ -56,7 +58,9 @@ namespace UI2.Lobby.Deck.View
         /// </summary>
         private void OnChangeDeck()
         {
-            OnUpdate(DeckModel.Instance.ElementList.Find(model => model.Id == _elementId), false, true);
+            var model = DeckModel.Instance.ElementList.Find(element => element.Id == _elementId);
+            if (model != null)
+                OnUpdate(model, false, true);
         }
 
         public void OnUpdate(ElementModel model, bool isSelected, bool isShowLevel)
