@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UI2.Common;
+using UI2.Lobby;
 using UI2.Lobby.Battle;
 using UI2.Lobby.Common;
 using UI2.Lobby.Deck.View;
@@ -19,6 +20,7 @@ namespace Example
     {
         public static GameObject Hand;
         public static GameObject MessageHand;
+        public static PlayerInfo Badge;
 
         public static void BuildFirst()
         {
@@ -36,6 +38,10 @@ namespace Example
             root.SetActive(false);
             var tutorialMode = Editor.Blank("TutorialMode", root.transform);
             var modeSelect = Editor.Make<ScrollSnapRect>("ModeSelect", root.transform);
+            Badge = Editor.Make<PlayerInfo>("PlayerInfo", root.transform);
+            Editor.Wire(Badge, "_nickNameField", Editor.Text("Nickname", Badge.transform),
+                "_arenaPointField", Editor.Text("ArenaPoint", Badge.transform), "_flag", Editor.Make<Image>("Flag", Badge.transform));
+            Editor.Make<LobbyView>("TopBar", root.transform, "_playerInfo", Badge);
 
             var battle = Editor.Blank("BattleView", root.transform);
             var startButton = Editor.Button("Start", battle.transform, "Start");

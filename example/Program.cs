@@ -6,6 +6,8 @@ using DynamicInfo;
 using Events;
 using Mission;
 using UI2.Common;
+using UI2.Common.MysticOrbInfoPopup;
+using UI2.Lobby;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -24,6 +26,41 @@ namespace Example
             CultureInfo.CurrentCulture = new CultureInfo("ko-KR");
             Start();
             PlayLobbyTutorial();
+            ShowProfile();
+            ShowMysticOrb();
+        }
+
+        public static void ShowProfile()
+        {
+            Editor.Tap(LobbyScene.Badge.GetComponent<Button>());
+            EngineLoop.Advance(0.2f);
+            Show("The player's badge tapped: profile");
+            Console.WriteLine("  flag: " + LobbyScene.Badge.transform.Find("Flag").GetComponent<Image>().sprite.name +
+                              ", league marks: " + UnityEngine.Object.FindObjectOfType<ProfilePopup>().transform.Find("InfoRow/LeagueMark").childCount);
+            UnityEngine.Object.FindObjectOfType<ProfilePopup>().transform.Find("DeckRow/Slot2").GetComponent<ButtonController>().OnButtonClick.Invoke();
+            Show("A monster of the deck tapped");
+            Editor.Tap("Close tooltip");
+            Editor.Tap("Copy deck");
+            Editor.Tap("Deck 2");
+            EngineLoop.Advance(0.2f);
+            GameManager.Instance.BackButtonController.OnBack();
+            Show("Deck copied; the back key closed the profile");
+
+            LobbyScene.Badge.OnOtherInfo("Rival", "US", 3900);
+            Show("Another player's badge");
+        }
+
+        public static void ShowMysticOrb()
+        {
+            LobbyModel.Instance.PlayerInfo.ArenaPoint = 3900;
+            MysticOrbInfoPopup.Instance.OnShow(true, true);
+            EngineLoop.Advance(1f);
+            Show("Mystic-orb popup at rating 3900, scrolled to y " + UnityEngine.Object.FindObjectOfType<MysticOrbInfoPopup>().transform.Find("Content").localPosition.y);
+            Editor.Tap("Close orb info");
+            EngineLoop.Advance(0.2f);
+            Show("Closed after a new league: the rating prompt");
+            Editor.Tap("Rate");
+            Console.WriteLine("  app store review requests: " + Server.AppStore.ReviewRequests);
         }
 
         public static void Start()

@@ -20,6 +20,12 @@ namespace UnityEngine
             get { return _gameObject.transform; }
         }
 
+        public override string name
+        {
+            get { return _gameObject.name; }
+            set { _gameObject.name = value; }
+        }
+
         public T GetComponent<T>()
         {
             return _gameObject.GetComponent<T>();
@@ -33,7 +39,6 @@ namespace UnityEngine
         internal void Attach(GameObject owner)
         {
             _gameObject = owner;
-            name = owner.name;
         }
 
         internal void Wake()

@@ -104,10 +104,15 @@ namespace UnityEngine
 
         internal void MakeAsset()
         {
-            All.Remove(this);
             _activeSelf = true;
+            RemoveFromScene();
+        }
+
+        private void RemoveFromScene()
+        {
+            All.Remove(this);
             foreach (var child in transform.Children)
-                child.gameObject.MakeAsset();
+                child.gameObject.RemoveFromScene();
         }
 
         internal void SetParentless()

@@ -10,7 +10,13 @@ namespace UnityEngine
 {
     public partial class Object
     {
-        public string name;
+        private string _name;
+
+        public virtual string name
+        {
+            get { return _name; }
+            set { _name = value; }
+        }
 
         internal bool Destroyed { get; set; }
 
