@@ -11,7 +11,7 @@ namespace Tests
 {
     public class MissionTests
     {
-        private const int MyMonster = 2, EnemySummoner = 11, EnemyMonster = 12, EnemyMonster2 = 13, MySummoner = 1;
+        private const int MyMonster = 2, EnemySummoner = 11, EnemyMonster = 12, EnemyMonster2 = 13;
 
         [Fact]
         public void TheShippedFirstMissionRunsToItsEnd()
