@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using Common.StaticInfo;
 using Common.Types;
 using DynamicInfo;
 using Events;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Common.StaticData.Action;
 using Common.StaticData.Cube;
 using Common.StaticData.Skill;
 using Common.StaticData.SlingAction;

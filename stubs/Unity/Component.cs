@@ -140,7 +140,6 @@ namespace UnityEngine
 
     public class Coroutine
     {
-        internal IEnumerator Routine;
         internal bool Done;
     }
 
@@ -154,11 +153,6 @@ namespace UnityEngine
         public void StopCoroutine(Coroutine routine)
         {
             EngineLoop.Stop(routine);
-        }
-
-        public void StopAllCoroutines()
-        {
-            EngineLoop.StopAll(this);
         }
     }
 }

@@ -35,7 +35,7 @@ namespace UnityEngine
 
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator enumerator)
         {
-            var routine = new Routine { Owner = owner, Handle = new Coroutine { Routine = enumerator } };
+            var routine = new Routine { Owner = owner, Handle = new Coroutine() };
             routine.Stack.Push(enumerator);
             Routines.Add(routine);
             Step(routine);
@@ -45,11 +45,6 @@ namespace UnityEngine
         internal static void Stop(Coroutine handle)
         {
             Routines.RemoveAll(routine => routine.Handle == handle);
-        }
-
-        internal static void StopAll(MonoBehaviour owner)
-        {
-            Routines.RemoveAll(routine => routine.Owner == owner);
         }
 
         /// <summary>
