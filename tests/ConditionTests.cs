@@ -148,6 +148,12 @@ namespace Tests
             Assert.False(arena.Steps.IsEnd);
             EngineLoop.Frame(0.1f);
             Assert.True(arena.Steps.IsSuccess);
+
+            arena = new Arena(new[] { "TutorialSystemMessage LocalKey=Tutorial.3.Start", "EndMissionIfSummonerDead" }, new[] { "KillSummoner" });
+            arena.Get(EnemySummoner).ChangeHp(-500, ChangeHpReason.Damage);
+            EngineLoop.Frame(2f);
+            Assert.Equal(1, arena.Steps.CurrentStepIndex);
+            Assert.True(arena.Steps.TurnEndAvailable);
         }
 
         [Fact]

@@ -47,11 +47,13 @@ namespace Tests
         public void ANewPlayerWalksTheWholeLobbyTutorial()
         {
             Start("ko-KR");
+            Assert.Contains("Nickname: Guest", Editor.Screen());
             Program.PlayLobbyTutorial();
 
             Assert.Equal(7, Step);
             Assert.Null(Find<LobbyTutorialMessage>());
             Assert.Equal("Hero1", MyInfo.Instance.Playerinfo.Nickname);
+            Assert.Contains("Nickname: Hero1", Editor.Screen());
             Assert.Equal(3, MyInfo.Instance.LastClearedTutorialArena);
             Assert.True(Find<UI2.Lobby.Battle.BattleView>().transform.Find("Start").GetComponent<Button>().enabled);
             Assert.Equal(0, PlayerPrefsManager.Instance.Get<int>("StageMode", -1));

@@ -79,6 +79,8 @@ namespace UnityEngine
             Time += deltaTime;
             foreach (var routine in Routines.ToList())
             {
+                if (!Routines.Contains(routine))
+                    continue;
                 if (routine.Owner == null || !routine.Owner.gameObject.activeInHierarchy)
                 {
                     Routines.Remove(routine);

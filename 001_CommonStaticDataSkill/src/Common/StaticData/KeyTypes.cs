@@ -15,6 +15,11 @@ namespace Common.StaticData
             Id = id;
             Level = level;
         }
+
+        public override string ToString()
+        {
+            return string.Format("{0}, {1}", Id, Level);
+        }
     }
 
     /// <summary>
@@ -31,6 +36,11 @@ namespace Common.StaticData
             ActorId = actorId;
             TableType = tableType;
             Level = level;
+        }
+
+        public override string ToString()
+        {
+            return string.Format("{0}, {1}, {2}", ActorId, TableType, Level);
         }
     }
 
@@ -49,6 +59,11 @@ namespace Common.StaticData
             ParamType = paramType;
             Level = level;
         }
+
+        public override string ToString()
+        {
+            return string.Format("{0}, {1}, {2}", SkillId, ParamType, Level);
+        }
     }
 
     /// <summary>
@@ -63,6 +78,11 @@ namespace Common.StaticData
         {
             BuffId = buffId;
             Level = level;
+        }
+
+        public override string ToString()
+        {
+            return string.Format("{0}, {1}", BuffId, Level);
         }
     }
 }

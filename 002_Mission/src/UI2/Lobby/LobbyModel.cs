@@ -23,7 +23,7 @@ namespace UI2.Lobby
 
         public string Nickname
         {
-            get { return PlayerInfo.Nickname; }
+            get { return Localizing.Instance.GetValue(PlayerInfo.Nickname); }
         }
 
         public int ArenaPoint

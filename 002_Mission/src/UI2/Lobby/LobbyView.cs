@@ -1,3 +1,4 @@
+using Common.Types;
 using Events;
 using UnityEngine;
 
@@ -5,7 +6,7 @@ namespace UI2.Lobby
 {
     /// <summary>
     /// The lobby's top bar: once the player's info arrives, the badge shows it and opens the
-    /// player's profile when tapped.
+    /// player's profile when tapped, and a nickname the server accepts.
     /// </summary>
     public class LobbyView : MonoBehaviour
     {
@@ -25,6 +26,13 @@ namespace UI2.Lobby
         public void OnInitPlayerInfo(OnInitPlayerInfoParam param)
         {
             _playerInfo.OnMyInfo(true);
+        }
+
+        [Event(EventAttributeType.OnChangeNickName)]
+        public void OnChangeNickName(OnChangeNickNameParam param)
+        {
+            if (param.Result.ErrorCode == LobbyErrors.OK)
+                _playerInfo.OnResetNickName(LobbyModel.Instance.Nickname);
         }
     }
 }
