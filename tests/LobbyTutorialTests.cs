@@ -121,8 +121,6 @@ namespace Tests
             Rename("Veteran");
             Restart();
             Assert.Equal(7, Step);
-            Assert.Contains("MessageHandText: Make your first cube!", Editor.Screen());
-            Restart();
             Assert.Null(Find<LobbyTutorialMessage>());
         }
 

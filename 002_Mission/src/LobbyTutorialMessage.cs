@@ -427,7 +427,8 @@ public class LobbyTutorialMessage : MonoBehaviour
         MyInfo.Instance.MatchType = ArenaMatchType.UNKNOWN; // 로비로 이동했을 때, 매치 타입 초기화
         _lobbyTutorialIndex = this.GetLobbyTutolialIndex();
 
-        if (MyInfo.Instance.LastClearedTutorialArena > 3) // 튜토리얼 아레나 3까지 클리어 했다면
+        // Arena 3 cleared from the battle step on still leaves the nickname and complete steps to run.
+        if (MyInfo.Instance.LastClearedTutorialArena > 3 || (MyInfo.Instance.LastClearedTutorialArena == 3 && _lobbyTutorialIndex < (int)Step.MoveToMenuBattle1)) // 튜토리얼 아레나 3까지 클리어 했다면
         {
             // 튜토리얼 완료임. 혹시 몰라 조건 체크.
             PlayerPrefsManager.Instance.Set<int>("LobbyTutorial", 7);
@@ -469,9 +470,9 @@ public class LobbyTutorialMessage : MonoBehaviour
                 {
                     PlayerPrefsManager.Instance.Set<int>("LobbyTutorialVersion", 1);
                     // This writes the same "LobbyTutorial" key that GetLobbyTutolialIndex reads as
-                    // an int, but _lobbyTutorialIndex was already read above. The OnSetStep that
-                    // follows still runs with the older value.
+                    // an int; _lobbyTutorialIndex was already read above, so it is set to match.
                     PlayerPrefsManager.Instance.Set<Step>("LobbyTutorial", Step.EndTutoial);
+                    _lobbyTutorialIndex = (int)Step.EndTutoial;
                 }
             }
 

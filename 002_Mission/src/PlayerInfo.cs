@@ -58,8 +58,8 @@ public class PlayerInfo : MonoBehaviour
     }
 
     /// <summary>
-    /// Reuses an existing UIButton or adds one; each call adds one more click listener, so repeated
-    /// calls open the profile more than once per click.
+    /// Reuses an existing UIButton or adds one; each call replaces the click listener, so a click
+    /// opens the profile once.
     /// </summary>
     private void OnUseButton()
     {
@@ -67,6 +67,7 @@ public class PlayerInfo : MonoBehaviour
         if (btn == null)
             btn = this.gameObject.AddComponent<UIButton>();
 
+        btn.onClick.RemoveAllListeners();
         btn.onClick.AddListener(() => {        
             ProfilePopup.Instance.OnShow(MyInfo.Instance.Pid.ToString());
         });

@@ -123,6 +123,10 @@ namespace Mission.Conditions
         {
             yield return new WaitForSeconds(_delayTime);
 
+            // A shot during the delay has already hidden and cleared the bubble.
+            if (_ended)
+                yield break;
+
             var monster = actorContainer.GetMonsters(_monsterTeam).Find(mon => mon.Id == _monsterId);
 
             // When the monster is missing the condition never clears.
