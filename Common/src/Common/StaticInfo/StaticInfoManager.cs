@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
-using Common.NLog;
+using NLog;
 using Common.Types;
 using Common.StaticData;
 using Common.StaticData.Mission;

@@ -1,5 +1,5 @@
 using System;
-using Common.NLog;
+using NLog;
 
 namespace Common.StaticInfo
 {
