@@ -162,9 +162,9 @@ public class LobbyTutorialMessage : MonoBehaviour
             {
                 // The clone is made only once because OnSetStep runs on every menu change. It
                 // replaces the real craft button, which is hidden below, and clicks on it go to
-                // RequstCraft.
+                // RequestCraft.
                 _craftButtonTutorialButton = Instantiate(_craftButton, _craftButton.gameObject.transform.parent).GetComponent<Button>();
-                _craftButtonTutorialButton.onClick.AddListener(RequstCraft);
+                _craftButtonTutorialButton.onClick.AddListener(RequestCraft);
                 _craftButtonTutorialButton.gameObject.SetActive(true);
                 var cubeInfo = StaticInfoManager.Instance.CubeUIInfos[ConsumeGrade.Normal];
                 var craftButton = _craftButtonTutorialButton.GetComponent<CraftButton>();
@@ -236,7 +236,7 @@ public class LobbyTutorialMessage : MonoBehaviour
             else
             {
                 _hand.transform.SetParent(_bottomMenu.Buttons[(int)BottomMenu.SceneName.Battle].transform);
-                _hand.transform.localPosition = new Vector3(0, 0, 0);
+                _hand.transform.localPosition = Vector3.zero;
             }
         }
 
@@ -247,7 +247,7 @@ public class LobbyTutorialMessage : MonoBehaviour
             // button afterwards.
             if (step == Step.MoveToMenuBattle1 && MyInfo.Instance.LastClearedTutorialArena == 3)
             {
-                this.OnAddLobbyTutolialIndex();
+                this.OnAddLobbyTutorialIndex();
                 this.OnSetStep();
                 return;
             }
@@ -274,7 +274,7 @@ public class LobbyTutorialMessage : MonoBehaviour
             }
             else
             {
-                OnAddLobbyTutolialIndex();
+                OnAddLobbyTutorialIndex();
                 OnSetStep();
             }
         }
@@ -284,7 +284,7 @@ public class LobbyTutorialMessage : MonoBehaviour
             // 서버에 저장된 국가 정보가 없으면 넘긴다. 국가 정보가 있고 약관 동의가 필요한 나라
             if (MyInfo.Instance.Playerinfo == null || Array.IndexOf(agreeTermCountries, MyInfo.Instance.Playerinfo.Country) == -1)
             {
-                OnAddLobbyTutolialIndex();
+                OnAddLobbyTutorialIndex();
                 OnSetStep();
             }
             else
@@ -294,7 +294,7 @@ public class LobbyTutorialMessage : MonoBehaviour
                 _agreeTermsPopup = Instantiate(BundleManager.Load<GameObject>("ui2/common:AgreeMessageBox"));
                 _agreeTermsPopup.GetComponent<AgreeMessageBox>().OnAgree.AddListener(() =>
                 {
-                    this.OnAddLobbyTutolialIndex();
+                    this.OnAddLobbyTutorialIndex();
                     this.OnSetStep();
                 });
             }
@@ -306,7 +306,7 @@ public class LobbyTutorialMessage : MonoBehaviour
             lobbyHandler.CompleteMission(53);
             // After the tutorial, the saved stage mode defaults to PVP.
             PlayerPrefsManager.Instance.Set<BattleView.StageMode>("StageMode", BattleView.StageMode.PVP);
-            OnAddLobbyTutolialIndex();
+            OnAddLobbyTutorialIndex();
             OnSetStep();
         }
 
@@ -316,14 +316,14 @@ public class LobbyTutorialMessage : MonoBehaviour
             // here, so the step is passed.
             if (MyInfo.Instance.LastClearedTutorialArena == 2)
             {
-                this.OnAddLobbyTutolialIndex();
+                this.OnAddLobbyTutorialIndex();
                 this.OnSetStep();
                 return;
             }
 
             // The blank overlay is created and never destroyed here. Its lifetime depends on the
             // scene load that follows.
-            GameObject blank = UnityEngine.Object.Instantiate(BundleManager.Load<GameObject>("ui2/common:Blank"));
+            UnityEngine.Object.Instantiate(BundleManager.Load<GameObject>("ui2/common:Blank"));
             StartCoroutine(OnFinishWait());
         }
     }
@@ -355,7 +355,7 @@ public class LobbyTutorialMessage : MonoBehaviour
     {
         _hand.transform.SetParent(MonsterTooltip.Instance.gameObject.transform);
         _hand.transform.localPosition = new Vector3(0, -435, 0);
-        _hand.transform.localScale = new Vector3(1, 1, 1);
+        _hand.transform.localScale = Vector3.one;
         _hand.SetActive(true);
     }
 
@@ -366,7 +366,7 @@ public class LobbyTutorialMessage : MonoBehaviour
         this.OnSetStep();
     }
 
-    private void RequstCraft() // 트리거
+    private void RequestCraft() // 트리거
     {
         LobbyHandler lobbyHandler = FindObjectOfType<LobbyHandler>();
         // The mission completes only while the craft step is current, so later clicks on the clone
@@ -378,18 +378,18 @@ public class LobbyTutorialMessage : MonoBehaviour
         }
     }
 
-    private int GetLobbyTutolialIndex()
+    private int GetLobbyTutorialIndex()
     {
         // The key is created with 0 so a first launch starts at AgreeTerms.
         if (!PlayerPrefsManager.Instance.Contains("LobbyTutorial"))
         {
-            PlayerPrefsManager.Instance.Set<int>("LobbyTutorial", 0);
+            PlayerPrefsManager.Instance.Set<int>("LobbyTutorial", (int)Step.AgreeTerms);
         }
 
-        return PlayerPrefsManager.Instance.Get<int>("LobbyTutorial", 0);
+        return PlayerPrefsManager.Instance.Get<int>("LobbyTutorial", (int)Step.AgreeTerms);
     }
 
-    private void OnAddLobbyTutolialIndex()
+    private void OnAddLobbyTutorialIndex()
     {
         // Progress is saved right after each increment, so a restart resumes at the step reached.
         _lobbyTutorialIndex++;
@@ -425,15 +425,15 @@ public class LobbyTutorialMessage : MonoBehaviour
     public void OnInitPlayerInfo(OnInitPlayerInfoParam param)
     {
         MyInfo.Instance.MatchType = ArenaMatchType.UNKNOWN; // 로비로 이동했을 때, 매치 타입 초기화
-        _lobbyTutorialIndex = this.GetLobbyTutolialIndex();
+        _lobbyTutorialIndex = this.GetLobbyTutorialIndex();
 
         // Arena 3 cleared from the battle step on still leaves the nickname and complete steps to run.
         if (MyInfo.Instance.LastClearedTutorialArena > 3 || (MyInfo.Instance.LastClearedTutorialArena == 3 && _lobbyTutorialIndex < (int)Step.MoveToMenuBattle1)) // 튜토리얼 아레나 3까지 클리어 했다면
         {
             // 튜토리얼 완료임. 혹시 몰라 조건 체크.
-            PlayerPrefsManager.Instance.Set<int>("LobbyTutorial", 7);
-            // Index 7 is Step.EndTutoial, so OnSetStep below goes straight to OnEndTutorial.
-            _lobbyTutorialIndex = 7;
+            PlayerPrefsManager.Instance.Set<int>("LobbyTutorial", (int)Step.EndTutoial);
+            // OnSetStep below then goes straight to OnEndTutorial.
+            _lobbyTutorialIndex = (int)Step.EndTutoial;
         }
 
         var step = (Step)_lobbyTutorialIndex;
@@ -469,7 +469,7 @@ public class LobbyTutorialMessage : MonoBehaviour
                 else
                 {
                     PlayerPrefsManager.Instance.Set<int>("LobbyTutorialVersion", 1);
-                    // This writes the same "LobbyTutorial" key that GetLobbyTutolialIndex reads as
+                    // This writes the same "LobbyTutorial" key that GetLobbyTutorialIndex reads as
                     // an int; _lobbyTutorialIndex was already read above, so it is set to match.
                     PlayerPrefsManager.Instance.Set<Step>("LobbyTutorial", Step.EndTutoial);
                     _lobbyTutorialIndex = (int)Step.EndTutoial;
@@ -495,7 +495,7 @@ public class LobbyTutorialMessage : MonoBehaviour
         if (param.Result.ErrorCode == Common.Types.LobbyErrors.OK)
         {
             this._nickNameMessageBox.Close();
-            this.OnAddLobbyTutolialIndex();
+            this.OnAddLobbyTutorialIndex();
             this.OnSetStep();
         }
         else
@@ -520,7 +520,7 @@ public class LobbyTutorialMessage : MonoBehaviour
     public void OnCloseMonsterTooltip(EventParamType param)
     {
         _hand.transform.SetParent(gameObject.transform);
-        _hand.transform.localScale = new Vector3(1, 1, 1);
+        _hand.transform.localScale = Vector3.one;
         OnSetStep();
     }
 
@@ -530,8 +530,8 @@ public class LobbyTutorialMessage : MonoBehaviour
         if (_lobbyTutorialIndex == (int)Step.MoveToMenuDeck1)
         {
             _hand.transform.SetParent(gameObject.transform);
-            _hand.transform.localScale = new Vector3(1, 1, 1);
-            OnAddLobbyTutolialIndex();
+            _hand.transform.localScale = Vector3.one;
+            OnAddLobbyTutorialIndex();
             OnSetStep();
         }
     }
@@ -555,7 +555,7 @@ public class LobbyTutorialMessage : MonoBehaviour
             _craftMotion.MakeCube(param.Grade);
             // The index advances as soon as the cube request succeeds, before the motion ends. The
             // OnSetStep in OnShowOpenCube therefore runs the deck step, not craft again.
-            OnAddLobbyTutolialIndex();
+            OnAddLobbyTutorialIndex();
         }
     }
     [Event(EventAttributeType.OnCancelLinkSocialPopup)]
