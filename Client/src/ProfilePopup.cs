@@ -120,7 +120,6 @@ public class ProfilePopup : PopupController
         _elo.text      = arenaPoint.ToString();
         _tier.text     = StaticInfoManager.Instance.GetMysticOrbLevel( arenaPoint).ToString();
         
-        var tierInfo = StaticInfoManager.Instance.GetTierLeagueInfo();
         var prevGrade = StaticInfoManager.Instance.GetTierLeagueGrade(arenaPoint);
         if (prevGrade != ConsumeGrade.BRONZE)
         {
@@ -198,7 +197,7 @@ public class ProfilePopup : PopupController
             // Assumes every slot id exists in ElementList and in the level data; a missing id
             // leaves model null or makes the dictionary lookup throw.
             var model = DeckModel.Instance.ElementList.Find(x => x.Id == id);
-            var data2 = new ElementModel
+            var elementModel = new ElementModel
             {
                 Count   = 0,
                 Id        = id,
@@ -211,22 +210,22 @@ public class ProfilePopup : PopupController
                 UseingCost = model.UseingCost,
                 Level = model.Type == ElementType.Summoner ? levelDic[skillId] : levelDic[id],
             };
-            ele.OnUpdate(data2, false , true);
+            ele.OnUpdate(elementModel, false , true);
             // Each call adds another handler to the same element, so showing the popup again on
             // the same instance doubles the tooltips.
             ele.OnButtonClick += a =>
             {
-                if (data2.Type == ElementType.Skill)
+                if (elementModel.Type == ElementType.Skill)
                 {
-                    SkillTooltip.Instance.OnShowLevelInfo(data2.Id, data2.Level);
+                    SkillTooltip.Instance.OnShowLevelInfo(elementModel.Id, elementModel.Level);
                 }
-                else if (data2.Type == ElementType.Monster)
+                else if (elementModel.Type == ElementType.Monster)
                 {
-                    MonsterTooltip.Instance.OnShowLevelInfo(data2.Id, data2.Level);
+                    MonsterTooltip.Instance.OnShowLevelInfo(elementModel.Id, elementModel.Level);
                 }
-                else if (data2.Type == ElementType.Summoner)
+                else if (elementModel.Type == ElementType.Summoner)
                 {
-                    SkillTooltip.Instance.OnShowLevelInfo(skillId, data2.Level);
+                    SkillTooltip.Instance.OnShowLevelInfo(skillId, elementModel.Level);
                 }
             };
         }
@@ -237,12 +236,12 @@ public class ProfilePopup : PopupController
         _playerLevel.text = level.ToString();
         // Both tables are keyed by (1, account level); the rows give the HP and action damage
         // shown in the tooltips.
-        var data = StaticInfoManager.Instance.ActorTable.Get(new Common.StaticData.IntegerKeyType(1, level));
-        var data2 = StaticInfoManager.Instance.SummonerActionParamTable.Get(new Common.StaticData.IntegerKeyType(1, level));
-        _hp.OnSetData(Localizing.Instance.GetValue("UI.Tooltip.SommonerSkill.SommonerHP"), data.Hp.ToString(),
+        var actorTable = StaticInfoManager.Instance.ActorTable.Get(new Common.StaticData.IntegerKeyType(1, level));
+        var actionParam = StaticInfoManager.Instance.SummonerActionParamTable.Get(new Common.StaticData.IntegerKeyType(1, level));
+        _hp.OnSetData(Localizing.Instance.GetValue("UI.Tooltip.SommonerSkill.SommonerHP"), actorTable.Hp.ToString(),
             string.Empty);
         _countrAttack.OnSetData(Localizing.Instance.GetValue("UI.Tooltip.SommonerSkill.SommonerAction"),
-            data2.Damage.ToString(), string.Empty);
+            actionParam.Damage.ToString(), string.Empty);
     }
 
     private void Close()

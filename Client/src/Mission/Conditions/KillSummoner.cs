@@ -30,11 +30,11 @@ namespace Mission.Conditions
 
         private void OnDead(Events.EventParamType param)
         {
-            var monsterDead = param as Events.OnDeadParam;
+            var deadParam = param as Events.OnDeadParam;
 
             // Ignores deaths on our own team and any enemy death after the first, so _wait is
             // raised at most once.
-            if (monsterDead.Team == SingletonMonoBehaviour<MyInfo>.Instance.Team || _monsterDead == true)
+            if (deadParam.Team == SingletonMonoBehaviour<MyInfo>.Instance.Team || _monsterDead == true)
                 return;
 
             _monsterDead = true;
@@ -67,7 +67,7 @@ namespace Mission.Conditions
             var otherActor = actorContainer.GetSummoner(SingletonMonoBehaviour<MyInfo>.Instance.GetEnemyTeamType());
             if (otherActor == null)
             {
-                Debug.LogError($"Enemy summoner not found!");
+                Debug.LogError("Enemy summoner not found!");
                 return;
             }
 
@@ -105,7 +105,7 @@ namespace Mission.Conditions
             var otherActor = actorContainer.GetSummoner(SingletonMonoBehaviour<MyInfo>.Instance.GetEnemyTeamType());
             if (otherActor == null)
             {
-                Debug.LogError($"Enemy summoner not found!");
+                Debug.LogError("Enemy summoner not found!");
                 yield break;
             }
 

@@ -52,7 +52,7 @@ namespace UI2.Common
             {
                 // Only Filled images are updated. Example: value 30 and max 120 give a fill of
                 // 0.25. The value is not clamped, so a value above max gives a fill above 1.
-                bar.fillAmount = (float) _value / (float) _max;
+                bar.fillAmount = (float) _value / _max;
             }
         }
     }

@@ -224,7 +224,7 @@ namespace Common.StaticInfo
         // 티어 정보 리그 승급 점수
         private readonly SpecificInfo<TierLeagueInfo> _tierLeagueInfo = new SpecificInfo<TierLeagueInfo>("Ranking/TierLeagueInfo.json");
 
-        private readonly SpecificInfo<OneLineTipInfo> _oneLIneTipInfo = new SpecificInfo<OneLineTipInfo>("OneLineTipInfo.xml");
+        private readonly SpecificInfo<OneLineTipInfo> _oneLineTipInfo = new SpecificInfo<OneLineTipInfo>("OneLineTipInfo.xml");
 
         // VIP 정보
         private readonly SpecificInfo<VipInfo> _vipInfo = new SpecificInfo<VipInfo>("System/VipInfo.json");
@@ -679,7 +679,7 @@ namespace Common.StaticInfo
 
         public OneLineTipInfo GetOneLineTipInfo()
         {
-            return _oneLIneTipInfo.Get();
+            return _oneLineTipInfo.Get();
         }
 
         public VipInfo GetVipInfo()

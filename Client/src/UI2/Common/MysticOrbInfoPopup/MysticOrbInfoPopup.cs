@@ -82,7 +82,7 @@ namespace UI2.Common.MysticOrbInfoPopup
 				_nameField.text = Localizing.Instance.GetValue("UI.TierLeagueInfo.Grade."+ grade);
 				// Only non-bronze grades show the league notice, so the timeout handler is hooked
 				// up only for them.
-				_leagueNotice.TimeOver += OnTimeOrverTierLeague;
+				_leagueNotice.TimeOver += OnTimeOverTierLeague;
 				_leagueNotice.OnShow(grade,isInNewLeague);
 			}
 			
@@ -93,11 +93,11 @@ namespace UI2.Common.MysticOrbInfoPopup
 			// Grades are added from the last to the first, so rows appear in reverse table order.
 			for (var i = tierGrades.Count - 1; i >= 0; i--)
 			{
-				var grade1 = tierGrades[i];
+				var tierGrade = tierGrades[i];
 				var go = Instantiate(_element.gameObject, _content.transform, false);
 				var element = go.GetComponent<LevelInfoElement>();
 				element.OnCubeInfoButtonClick += OnCubeInfoButtonClick;
-				element.OnSetData(grade1.Grade, grade1.Elo, _scrollRect);
+				element.OnSetData(tierGrade.Grade, tierGrade.Elo, _scrollRect);
 				go.SetActive(true);
 				_elements.Add(element);
 			}
@@ -150,8 +150,8 @@ namespace UI2.Common.MysticOrbInfoPopup
 				height += Mathf.Abs(element.ListSizeY);
 			}
 
-			var transform = _content.GetComponent<RectTransform>();
-			transform.sizeDelta = new Vector2(transform.sizeDelta.x, height);
+			var contentRect = _content.GetComponent<RectTransform>();
+			contentRect.sizeDelta = new Vector2(contentRect.sizeDelta.x, height);
 
 			var pos = Vector3.zero;
 			for (var i = 0; i < _elements.Count; i++)
@@ -170,9 +170,9 @@ namespace UI2.Common.MysticOrbInfoPopup
 			// Content scrolls upward by the row's offset after a 0.3 s delay, over 0.5 s.
 			var arenaYPos                    = GetYPos(_arenaPoint);
 			var position                     = new Vector3(0f, arenaYPos, 0f);
-			var sequnece                     = DOTween.Sequence();
-			sequnece.SetDelay(0.3f);
-			sequnece.Append(_content.transform.DOLocalMove(position, 0.5f).SetEase(Ease.OutCubic));
+			var sequence                     = DOTween.Sequence();
+			sequence.SetDelay(0.3f);
+			sequence.Append(_content.transform.DOLocalMove(position, 0.5f).SetEase(Ease.OutCubic));
 		}
 
 
@@ -222,7 +222,7 @@ namespace UI2.Common.MysticOrbInfoPopup
 			Destroy(gameObject);
 		}
 
-		private void OnTimeOrverTierLeague()
+		private void OnTimeOverTierLeague()
 		{
 			var point = LobbyModel.Instance.ArenaPoint;
 			// Closes only if the rating still reaches the first grade's threshold; otherwise the
